@@ -1,0 +1,53 @@
+using System;
+using System.Runtime.CompilerServices;
+using Boo.Lang.Runtime;
+using UnityEngine;
+
+[Serializable]
+public class Bullet_tablet_active_control : MonoBehaviour
+{
+	public Game_control script_control;
+
+	public Texture textureTablet;
+
+	public Texture textureTabletAct;
+
+	public Texture textureBullet;
+
+	public Texture textureBulletAct;
+
+	public bool tablet = true;
+
+	public virtual void Start()
+	{
+		script_control = (Game_control)GameObject.Find("ScriptControl").GetComponent("Game_control");
+	}
+
+	/// <summary>
+	/// Shows the active or idle texture for either the tablet icon or the bullet icon, chosen by
+	/// the tablet field.
+	/// </summary>
+	public virtual void Update()
+	{
+		bool flag = true;
+		if (tablet)
+		{
+			if (script_control.fl_tablet_act == flag)
+			{
+				((Component)this).renderer.material.mainTexture = textureTabletAct;
+			}
+			else
+			{
+				((Component)this).renderer.material.mainTexture = textureTablet;
+			}
+		}
+		else if (script_control.fl_bullet_act == flag)
+		{
+			((Component)this).renderer.material.mainTexture = textureBulletAct;
+		}
+		else
+		{
+			((Component)this).renderer.material.mainTexture = textureBullet;
+		}
+	}
+}
