@@ -17,16 +17,16 @@ namespace UnityEngine
 
 		/// <summary>
 		/// Where the segment from origin along direction (0 to length) first meets the box, or -1.
-		/// A start inside the box meets it at 0.
+		/// A start inside the box meets it at 0; slack widens the box.
 		/// </summary>
-		internal float Intersect(Vector3 origin, Vector3 direction, float length)
+		internal float Intersect(Vector3 origin, Vector3 direction, float length, float slack)
 		{
 			Quaternion inverse = Quaternion.Inverse(transform.rotation);
 			Vector3 o = inverse * (origin - transform.position) - center;
 			Vector3 d = inverse * direction;
 			float[] os = { o.x, o.y, o.z };
 			float[] ds = { d.x, d.y, d.z };
-			float[] half = { size.x / 2 + 1e-3f, size.y / 2 + 1e-3f, size.z / 2 + 1e-3f };
+			float[] half = { size.x / 2 + slack, size.y / 2 + slack, size.z / 2 + slack };
 			float enter = 0;
 			float exit = length;
 			for (int i = 0; i < 3; i++)
@@ -86,7 +86,7 @@ namespace UnityEngine
 			hit.distance = float.PositiveInfinity;
 			foreach (BoxCollider box in Colliders())
 			{
-				float t = box.Intersect(ray.origin, ray.direction, maxDistance);
+				float t = box.Intersect(ray.origin, ray.direction, maxDistance, 0);
 				if (t > 0 && t < hit.distance)
 				{
 					hit.distance = t;
@@ -117,7 +117,7 @@ namespace UnityEngine
 				Vector3 direction = length > 0 ? step / length : Vector3.forward;
 				foreach (BoxCollider other in boxes.Where(b => !b.isTrigger && b.gameObject != trigger.gameObject))
 				{
-					if (!path.entered.Contains(other) && other.Intersect(path.from, direction, length) >= 0)
+					if (!path.entered.Contains(other) && other.Intersect(path.from, direction, length, 1e-3f) >= 0)
 					{
 						path.entered.Add(other);
 						Engine.Send(trigger.gameObject, "OnTriggerEnter", other);
