@@ -174,10 +174,11 @@ public class Game_control : MonoBehaviour
 				Start_vector.y = Start_vector.y - ((0.006f * Dist * Dist) + Dist) * 1 / 1000 * (Gravity / 300) + (Offset_grav / 1500) + (Dist / 500) * UnityEngine.Random.Range(-Angular_offset.y, Angular_offset.y);
 			}
 			temp = ((Component)pulse_ind).transform.eulerAngles.z;
-			// Maps angles above 180 onto the other side before the green-zone test.
+			// Maps angles above 180 to the negative angle they stand for (310 becomes -50) before
+			// the green-zone test.
 			if (!(temp <= 180))
 			{
-				temp = 360 - temp * -1;
+				temp = (360 - temp) * -1;
 			}
 			// Inside the green zone, or with the tablet active, only the linear offset applies;
 			// otherwise up to 4 extra units of jitter are added.
@@ -295,7 +296,7 @@ public class Game_control : MonoBehaviour
 		}
 		// Loss also runs once, either when out of ammo with targets left or through the
 		// mode-specific RPG-target checks; complexity is forced to 1 for the payout.
-		if (count_fire == 0 && ((count_simple_target + RPG_target != 0 && fl_first_end_game == flag)) || (((((start_count_fire - count_fire != start_RPG_target - RPG_target && RPG_target != 0) && PlayerPrefs.GetInt("ArcadeMod") == 0) || (RPG_target != 0 && count_simple_target != start_simple_target && PlayerPrefs.GetInt("ArcadeMod") == 1)))))
+		if ((count_fire == 0 && ((count_simple_target + RPG_target != 0)) || (((((start_count_fire - count_fire != start_RPG_target - RPG_target && RPG_target != 0) && PlayerPrefs.GetInt("ArcadeMod") == 0) || (RPG_target != 0 && count_simple_target != start_simple_target && PlayerPrefs.GetInt("ArcadeMod") == 1))))) && fl_first_end_game == flag)
 		{
 			if (PlayerPrefs.GetInt("Bonus_donate_score") == 0)
 			{
