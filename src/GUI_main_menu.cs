@@ -180,6 +180,27 @@ public class GUI_main_menu : MonoBehaviour
 			StarRect[i - 1].height = StarRect[i - 1].width;
 		}
 		GoogleIAB.init("YOUR_GOOGLE_PLAY_PUBLIC_KEY");
+		// A static handler: taken off before it is added, so a reloaded menu does not count a purchase twice.
+		GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
+		GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;
+	}
+
+	static void purchaseSucceeded(string product)
+	{
+		if (product == "sniper.sniper_pack")
+		{
+			PlayerPrefs.SetInt("Item3", 1);
+			PlayerPrefs.SetInt("Bonus_donate_score", 1);
+		}
+		else if (product == "sniper.1000000wp")
+		{
+			PlayerPrefs.SetInt("Item4", 1);
+			PlayerPrefs.SetInt("Money", PlayerPrefs.GetInt("Money") + 1000000);
+		}
+		else if (product == "sniper.all_level")
+		{
+			PlayerPrefs.SetInt("Item5", 1);
+		}
 	}
 
 	public virtual void Update()
