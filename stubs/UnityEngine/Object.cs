@@ -133,7 +133,7 @@ namespace UnityEngine
 		public GameObject gameObject;
 
 		public Transform transform { get { return gameObject.transform; } }
-		public string tag { get { return gameObject.tag; } set { gameObject.tag = value; } }
+		public string tag { get { return gameObject.tag; } }
 		/// <summary>Unity 3: the active flag of the component's object.</summary>
 		public bool active { get { return gameObject.active; } set { gameObject.active = value; } }
 		public Renderer renderer { get { return gameObject.renderer; } }
@@ -160,6 +160,13 @@ namespace UnityEngine
 	public class MonoBehaviour : Behaviour
 	{
 		internal bool started;
+
+		internal override Component Copy()
+		{
+			MonoBehaviour copy = (MonoBehaviour)base.Copy();
+			copy.started = false;
+			return copy;
+		}
 	}
 
 	public class Transform : Component, IEnumerable
@@ -198,11 +205,7 @@ namespace UnityEngine
 			set { localRotation = parent == null ? value : Quaternion.Inverse(parent.rotation) * value; }
 		}
 
-		public Vector3 eulerAngles
-		{
-			get { return rotation.eulerAngles; }
-			set { rotation = Quaternion.Euler(value.x, value.y, value.z); }
-		}
+		public Vector3 eulerAngles { get { return rotation.eulerAngles; } }
 
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 
