@@ -180,7 +180,8 @@ public class GUI_main_menu : MonoBehaviour
 			StarRect[i - 1].height = StarRect[i - 1].width;
 		}
 		GoogleIAB.init("YOUR_GOOGLE_PLAY_PUBLIC_KEY");
-		// A static handler: taken off before it is added, so a reloaded menu does not count a purchase twice.
+		// A static handler, taken off before it is added, so that a reloaded menu does not count a
+		// purchase twice.
 		GoogleIAB.purchaseSucceededEvent -= purchaseSucceeded;
 		GoogleIAB.purchaseSucceededEvent += purchaseSucceeded;
 	}
