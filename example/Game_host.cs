@@ -150,25 +150,25 @@ public class Game_host
 		{
 			text.WriteLine("gui " + call);
 		}
-		foreach (GameObject o in Engine.objects.Where(o => o.active))
+		GameObject[] active = Engine.objects.Where(o => o.active).ToArray();
+		foreach (GameObject o in active.Where(o => o.renderer != null && o.renderer.enabled))
 		{
-			string name = (o.transform.parent == null ? "" : o.transform.parent.gameObject.name + "/") + o.name;
-			Renderer renderer = o.renderer;
-			if (renderer != null && renderer.enabled)
-			{
-				Material m = renderer.material;
-				text.WriteLine("renderer " + name + " texture " + (m.mainTexture == null ? "none" : m.mainTexture.name) + " offset " + m.mainTextureOffset + " color " + m.color);
-			}
-			if (o.camera != null)
-			{
-				Camera c = o.camera;
-				text.WriteLine("camera " + name + (c.enabled ? " enabled" : " disabled") + " fov " + c.fov + " size " + c.orthographicSize + " rect " + c.rect);
-			}
-			if (o.audio != null && o.audio.isPlaying)
-			{
-				text.WriteLine("audio " + name + " plays " + (o.audio.clip == null ? "none" : o.audio.clip.name) + (o.audio.loop ? " loop" : ""));
-			}
+			Material m = o.renderer.material;
+			text.WriteLine("renderer " + Named(o) + " texture " + (m.mainTexture == null ? "none" : m.mainTexture.name) + " offset " + m.mainTextureOffset + " color " + m.color);
+		}
+		foreach (GameObject o in active.Where(o => o.camera != null))
+		{
+			text.WriteLine("camera " + Named(o) + (o.camera.enabled ? " enabled" : " disabled") + " fov " + o.camera.fov + " size " + o.camera.orthographicSize + " rect " + o.camera.rect);
+		}
+		foreach (GameObject o in active.Where(o => o.audio != null && o.audio.isPlaying))
+		{
+			text.WriteLine("audio " + Named(o) + " plays " + (o.audio.clip == null ? "none" : o.audio.clip.name) + (o.audio.loop ? " loop" : ""));
 		}
 		return text.ToString();
+	}
+
+	static string Named(GameObject o)
+	{
+		return (o.transform.parent == null ? "" : o.transform.parent.gameObject.name + "/") + o.name;
 	}
 }
