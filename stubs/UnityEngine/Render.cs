@@ -13,6 +13,9 @@ namespace UnityEngine
 
 	public class AudioClip : Object
 	{
+		/// <summary>A placeholder clip is a silent second.</summary>
+		public float length = 1;
+
 		public AudioClip(string name)
 		{
 			this.name = name;
@@ -86,11 +89,17 @@ namespace UnityEngine
 	{
 		public AudioClip clip;
 		public bool loop;
-		public bool isPlaying;
+		float started = float.NaN;
+
+		/// <summary>A source that does not loop stops when its clip has run out.</summary>
+		public bool isPlaying
+		{
+			get { return clip != null && (loop ? !float.IsNaN(started) : Time.time - started < clip.length); }
+		}
 
 		public void Play()
 		{
-			isPlaying = true;
+			started = Time.time;
 		}
 	}
 
