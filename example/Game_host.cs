@@ -15,6 +15,7 @@ public class Game_host
 	float pointerX;
 	float pointerY;
 	string scene;
+	int ads = AdvertisementHandler.requests;
 
 	public Game_host(string prefsFile, int width, int height, TextWriter output)
 	{
@@ -28,6 +29,8 @@ public class Game_host
 		Engine.RegisterScene("level1", Scenes.Level);
 		Engine.LoadLevel("Menu");
 		Loaded();
+		// The player runs the loaded scene's first frame at once.
+		Frame(null, KeyCode.None);
 	}
 
 	public bool quit { get { return Application.quitRequested; } }
@@ -139,6 +142,11 @@ public class Game_host
 		{
 			scene = Application.loadedLevelName;
 			output.WriteLine("scene " + scene + " loaded");
+		}
+		if (ads != AdvertisementHandler.requests)
+		{
+			ads = AdvertisementHandler.requests;
+			output.WriteLine("ads requested");
 		}
 	}
 

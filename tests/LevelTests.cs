@@ -1,4 +1,5 @@
 using System.Collections.Generic;
+using System.IO;
 using System.Linq;
 using UnityEngine;
 using Xunit;
@@ -220,6 +221,8 @@ public class LevelTests
 	{
 		int ads = AdvertisementHandler.requests;
 		Play play = new Play().Level(4, 0);
+		StringWriter output = new StringWriter();
+		play.host.output = output;
 		Game_control g = play.game;
 		for (int i = 1; i <= 8; i++)
 		{
@@ -243,6 +246,7 @@ public class LevelTests
 		play.host.Tap(150, 60);
 		Assert.Equal("level1", Application.loadedLevelName);
 		play.host.Wait(6);
+		Assert.Equal("ads requested", output.ToString().Trim());
 		play.host.Tap(150, 60);
 		Assert.Equal("Menu", Application.loadedLevelName);
 		Assert.Equal(money, Play.Pref("Money"));
@@ -285,14 +289,20 @@ public class LevelTests
 	}
 
 	[Fact]
-	public void Music_follows_the_level_and_a_shot_plays_its_sound()
+	public void Music_follows_the_level_and_a_shot_plays_its_sound_to_its_end()
 	{
 		Play play = new Play().Level(5);
 		AudioSource music = Play.Find("Music").audio;
+		AudioSource shot = Play.Find("Shot sound").audio;
 		Assert.Equal("Level2", music.clip.name);
 		Assert.True(music.loop && music.isPlaying);
-		Assert.False(Play.Find("Shot sound").audio.isPlaying);
+		Assert.False(shot.isPlaying);
 		play.host.Tap(1200, 680);
-		Assert.True(Play.Find("Shot sound").audio.isPlaying);
+		Assert.True(shot.isPlaying);
+		play.host.Wait(2);
+		Assert.False(shot.isPlaying);
+		Assert.True(music.isPlaying);
+		play.host.Tap(1200, 680);
+		Assert.True(shot.isPlaying);
 	}
 }

@@ -21,6 +21,8 @@ public class MenuTests
 	public void Title_buttons_open_the_level_picker_and_the_shop_and_exit_quits()
 	{
 		Play play = new Play();
+		// The host has run the first frame: the title's three buttons are drawn.
+		Assert.Equal(3, GUI.drawList.Count(c => c.StartsWith("button")));
 		play.host.Tap(345, 370);
 		Assert.True(Play.Drawn("TextureLevel1 "));
 		play.host.Tap(1150, 60);

@@ -18,7 +18,6 @@ public class Play
 		File.WriteAllLines(prefs, saved);
 		UnityEngine.Random.seed = 7;
 		host = new Game_host(prefs, 1280, height, TextWriter.Null);
-		host.Wait(0.1f);
 	}
 
 	public GUI_main_menu menu { get { return (GUI_main_menu)GameObject.Find("Menu").GetComponent("GUI_main_menu"); } }
