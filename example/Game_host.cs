@@ -28,7 +28,6 @@ public class Game_host
 		Engine.RegisterScene("Menu", Scenes.Menu);
 		Engine.RegisterScene("level1", Scenes.Level);
 		Engine.LoadLevel("Menu");
-		Loaded();
 		// The player runs the loaded scene's first frame at once.
 		Frame(null, KeyCode.None);
 	}
@@ -136,6 +135,7 @@ public class Game_host
 		Loaded();
 	}
 
+	/// <summary>Prints a scene load and a new ad request that the last frame made.</summary>
 	void Loaded()
 	{
 		if (scene != Application.loadedLevelName)
