@@ -1009,7 +1009,7 @@ public class New_game : MonoBehaviour
 		{
 			Aim.renderer.material.mainTexture = textureAim2;
 			Table_Wind.renderer.material.mainTexture = textureWind6;
-			script_control.Gravity = 7;
+			script_control.Gravity = 6;
 			// A drift of zero on both axes means this weapon has no linear offset.
 			script_control.Linear_offset.x = 0f;
 			script_control.Linear_offset.y = 0f;

@@ -22,7 +22,7 @@ public class LevelTests
 	{
 		Game_control g = new Play().Level(13, 0, 2).game;
 		Assert.Equal(new[] { 5, 5, 10, 14, 14 }, new[] { g.count_simple_target, g.RPG_target, g.all_start_target, g.count_fire, g.start_count_fire });
-		Assert.Equal(new[] { 2f, 7f, 0f, 0.5f }, new[] { g.complexity, g.Gravity, g.Linear_offset.x, g.angular_spread });
+		Assert.Equal(new[] { 2f, 6f, 0f, 0.5f }, new[] { g.complexity, g.Gravity, g.Linear_offset.x, g.angular_spread });
 		Assert.Equal(new[] { "textureLevel5", "textureLevel5_2", "textureAim2", "textureWind6" }, new[] { "Base", "Base2", "Aim", "Table_Wind" }.Select(TextureOf));
 		Assert.NotNull(Play.Find("Colliders5"));
 		Assert.Null(Play.Find("Colliders1"));
