@@ -192,8 +192,7 @@ public class Game_control : MonoBehaviour
 			else
 			{
 				Start_coord.x = Start_coord.x + UnityEngine.Random.Range(-Linear_offset.x, Linear_offset.x) + UnityEngine.Random.Range(-4, 5);
-				// The y jitter also uses Linear_offset.x as its range.
-				Start_coord.y = Start_coord.y + UnityEngine.Random.Range(-Linear_offset.x, Linear_offset.x) + UnityEngine.Random.Range(-4, 5);
+				Start_coord.y = Start_coord.y + UnityEngine.Random.Range(-Linear_offset.y, Linear_offset.y) + UnityEngine.Random.Range(-4, 5);
 			}
 			ray = new Ray(Start_coord, Start_vector);
 			if (Physics.Raycast(ray, out hit))
