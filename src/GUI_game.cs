@@ -97,8 +97,6 @@ public class GUI_game : MonoBehaviour {
 		if(taim_pulse > script_control.Pulse)
 			taim_pulse = 0;
 	
-		if(Input.GetKeyDown(KeyCode.Escape)) Application.LoadLevel("Menu");
-	
 		rotation = Quaternion.Euler(0,180,pulse_target);
 
 		// After 0.5 s the needle follows the target directly; during the beats it eases toward it
@@ -110,6 +108,8 @@ public class GUI_game : MonoBehaviour {
 	
 	void OnGUI(){
 		
+		if(Input.GetKeyDown(KeyCode.Escape)) Application.LoadLevel("Menu");
+
 		// The loading screen closes on the first left click and never comes back.
 		if(Input.GetMouseButtonDown(0) && fl_download_window == true) fl_download_window = false;
 		
