@@ -30,7 +30,7 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 2:
 			case 3:
 			{
-				((Component)this).audio.clip = Level1;
+				audio.clip = Level1;
 				break;
 			}
 
@@ -38,7 +38,7 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 5:
 			case 6:
 			{
-				((Component)this).audio.clip = Level2;
+				audio.clip = Level2;
 				break;
 			}
 
@@ -46,7 +46,7 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 8:
 			case 9:
 			{
-				((Component)this).audio.clip = Level3;
+				audio.clip = Level3;
 				break;
 			}
 
@@ -54,7 +54,7 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 11:
 			case 12:
 			{
-				((Component)this).audio.clip = Level4;
+				audio.clip = Level4;
 				break;
 			}
 
@@ -62,7 +62,7 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 14:
 			case 15:
 			{
-				((Component)this).audio.clip = Level5;
+				audio.clip = Level5;
 				break;
 			}
 
@@ -70,12 +70,12 @@ public class AudioBackgroundControl : MonoBehaviour
 			case 17:
 			case 18:
 			{
-				((Component)this).audio.clip = Level6;
+				audio.clip = Level6;
 				break;
 			}
 		}
-		((Component)this).audio.loop = true;
-		((Component)this).audio.Play();
+		audio.loop = true;
+		audio.Play();
 	}
 
 	public virtual void Update()

@@ -21,7 +21,7 @@ public class AudioControl : MonoBehaviour
 		bool flag = true;
 		if (script_control.fl_shot_audio == flag)
 		{
-			((Component)this).audio.Play();
+			audio.Play();
 			script_control.fl_shot_audio = false;
 		}
 	}

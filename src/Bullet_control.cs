@@ -10,12 +10,12 @@ public class Bullet_control : MonoBehaviour
 
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject, 5);
+		UnityEngine.Object.Destroy(gameObject, 5);
 	}
 
 	public virtual void Update()
 	{
-		((Component)this).transform.Translate(0, 0, ((float)Time.deltaTime) * 10000);
+		transform.Translate(0, 0, Time.deltaTime * 10000);
 	}
 
 	/// <summary>
@@ -24,18 +24,18 @@ public class Bullet_control : MonoBehaviour
 	/// </summary>
 	public virtual void OnTriggerEnter(Collider other)
 	{
-		if (((Component)other).gameObject.tag == "Target")
+		if (other.gameObject.tag == "Target")
 		{
-			if (((Component)other).renderer.material.color == Color.green)
+			if (other.renderer.material.color == Color.green)
 			{
-				((Component)other).renderer.material.SetColor("_Color", Color.red);
+				other.renderer.material.SetColor("_Color", Color.red);
 			}
 			else
 			{
-				((Component)other).renderer.material.SetColor("_Color", Color.green);
+				other.renderer.material.SetColor("_Color", Color.green);
 			}
 		}
-		UnityEngine.Object.Instantiate(Hit, ((Component)this).transform.position, ((Component)this).transform.rotation);
-		UnityEngine.Object.Destroy(((Component)this).gameObject);
+		UnityEngine.Object.Instantiate(Hit, transform.position, transform.rotation);
+		UnityEngine.Object.Destroy(gameObject);
 	}
 }

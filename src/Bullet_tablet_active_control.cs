@@ -34,20 +34,20 @@ public class Bullet_tablet_active_control : MonoBehaviour
 		{
 			if (script_control.fl_tablet_act == flag)
 			{
-				((Component)this).renderer.material.mainTexture = textureTabletAct;
+				renderer.material.mainTexture = textureTabletAct;
 			}
 			else
 			{
-				((Component)this).renderer.material.mainTexture = textureTablet;
+				renderer.material.mainTexture = textureTablet;
 			}
 		}
 		else if (script_control.fl_bullet_act == flag)
 		{
-			((Component)this).renderer.material.mainTexture = textureBulletAct;
+			renderer.material.mainTexture = textureBulletAct;
 		}
 		else
 		{
-			((Component)this).renderer.material.mainTexture = textureBullet;
+			renderer.material.mainTexture = textureBullet;
 		}
 	}
 }

@@ -22,23 +22,23 @@ public class Camera_control : MonoBehaviour
 	/// </summary>
 	public virtual void LateUpdate()
 	{
-		if ((bool)target)
+		if (target)
 		{
 			if (script_control.type_optic != 0)
 			{
-				rotation = Quaternion.LookRotation(target.position - ((Component)this).transform.position);
+				rotation = Quaternion.LookRotation(target.position - transform.position);
 				// In scope mode, the wind/aim offset and the gravity offset nudge the look
 				// rotation's quaternion components directly, which tilts the view.
 				rotation.y = rotation.y + (script_control.Offset / 2000);
 				rotation.x = rotation.x + (script_control.Offset_grav / 3000);
-				((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, rotation, ((float)Time.deltaTime) * damping);
+				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, Time.deltaTime * damping);
 			}
 			else
 			{
 				// Without a scope, t = 1000 is clamped to 1, so the camera snaps straight to the
 				// target.
-				rotation = Quaternion.LookRotation(target.position - ((Component)this).transform.position);
-				((Component)this).transform.rotation = Quaternion.Slerp(((Component)this).transform.rotation, rotation, 1000);
+				rotation = Quaternion.LookRotation(target.position - transform.position);
+				transform.rotation = Quaternion.Slerp(transform.rotation, rotation, 1000);
 			}
 		}
 	}
@@ -46,9 +46,9 @@ public class Camera_control : MonoBehaviour
 	public virtual void Start()
 	{
 		script_control = (Game_control)GameObject.Find("ScriptControl").GetComponent("Game_control");
-		if ((bool)((Component)this).rigidbody)
+		if (rigidbody)
 		{
-			((Component)this).rigidbody.freezeRotation = true;
+			rigidbody.freezeRotation = true;
 		}
 	}
 }

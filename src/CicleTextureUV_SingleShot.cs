@@ -26,7 +26,7 @@ public class CicleTextureUV_SingleShot : MonoBehaviour
 
 	public virtual void Start()
 	{
-		UnityEngine.Object.Destroy(((Component)this).gameObject, 1);
+		UnityEngine.Object.Destroy(gameObject, 1);
 		size = new Vector2(1f / uvAnimationTileX, 1f / uvAnimationTileY);
 		time = 0;
 	}
@@ -40,19 +40,19 @@ public class CicleTextureUV_SingleShot : MonoBehaviour
 		}
 		// Frame from elapsed time, e.g. 0.5 s at 10 fps gives frame 5; wrapped to the tile count
 		// below.
-		index = (int)((float)time * framesPerSecond);
+		index = (int)(time * framesPerSecond);
 		index = index % (uvAnimationTileX * uvAnimationTileY);
 		int uIndex = index % uvAnimationTileX;
 		int vIndex = index / uvAnimationTileX;
 		// V is flipped so frame 0 is the top-left tile: with 5 rows, row 0 starts at 1 - 0.2 =
 		// 0.8.
-		Vector2 offset = new Vector2((float)uIndex * size.x, 1.0f - size.y - (float)vIndex * size.y);
-		((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
-		((Component)this).renderer.material.SetTextureScale("_MainTex", size);
+		Vector2 offset = new Vector2(uIndex * size.x, 1.0f - size.y - vIndex * size.y);
+		renderer.material.SetTextureOffset("_MainTex", offset);
+		renderer.material.SetTextureScale("_MainTex", size);
 		// Hides the object after frame 10 even though the sheet holds 25 tiles.
 		if (index > 10)
 		{
-			UnityEngine.Object.Destroy(((Component)this).gameObject);
+			UnityEngine.Object.Destroy(gameObject);
 		}
 	}
 }

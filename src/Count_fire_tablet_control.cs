@@ -39,15 +39,15 @@ public class Count_fire_tablet_control : MonoBehaviour
 				case 1:
 				{
 					// E.g. count_fire 37: (37 - 7) / 10 = 3, offset 0.3.
-					offset.x = (((float)((script_control.count_fire - script_control.count_fire % 10) / 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.count_fire - script_control.count_fire % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 2:
 				{
-					offset.x = (((float)(script_control.count_fire % 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.count_fire % 10) * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}
@@ -58,15 +58,15 @@ public class Count_fire_tablet_control : MonoBehaviour
 			{
 				case 1:
 				{
-					offset.x = (((float)((PlayerPrefs.GetInt("Tablet") - PlayerPrefs.GetInt("Tablet") % 10) / 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (PlayerPrefs.GetInt("Tablet") - PlayerPrefs.GetInt("Tablet") % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 2:
 				{
-					offset.x = (((float)(PlayerPrefs.GetInt("Tablet") % 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (PlayerPrefs.GetInt("Tablet") % 10) * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}
@@ -77,15 +77,15 @@ public class Count_fire_tablet_control : MonoBehaviour
 			{
 				case 1:
 				{
-					offset.x = (((float)((PlayerPrefs.GetInt("Bullet") - PlayerPrefs.GetInt("Bullet") % 10) / 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (PlayerPrefs.GetInt("Bullet") - PlayerPrefs.GetInt("Bullet") % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 2:
 				{
-					offset.x = (((float)(PlayerPrefs.GetInt("Bullet") % 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (PlayerPrefs.GetInt("Bullet") % 10) * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}

@@ -33,15 +33,15 @@ public class Count_score_target_control : MonoBehaviour
 			{
 				case 1:
 				{
-					offset.x = ((((float)((script_control.count_simple_target + script_control.RPG_target - (script_control.count_simple_target + script_control.RPG_target) % 10) / 10))) * 0.1f);
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.count_simple_target + script_control.RPG_target - (script_control.count_simple_target + script_control.RPG_target) % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 2:
 				{
-					offset.x = (((float)((script_control.count_simple_target + script_control.RPG_target) % 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = ((script_control.count_simple_target + script_control.RPG_target) % 10) * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}
@@ -53,8 +53,8 @@ public class Count_score_target_control : MonoBehaviour
 				case 1:
 				{
 					// E.g. score 123 gives hundreds 1, offset 0.1.
-					offset.x = (((float)((script_control.score - script_control.score % 100) / 100))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.score - script_control.score % 100) / 100 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
@@ -62,15 +62,15 @@ public class Count_score_target_control : MonoBehaviour
 				{
 					// This yields all digits above the units (123 gives 12, offset 1.2); the
 					// texture wrap is what leaves only the tens digit visible.
-					offset.x = (((float)((script_control.score - script_control.score % 10) / 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.score - script_control.score % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 3:
 				{
-					offset.x = (((float)(script_control.score % 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.score % 10) * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}

@@ -129,13 +129,13 @@ public class GUI_game : MonoBehaviour {
 			zero.y = Screen.height  * 0.05f  - zero.height  * 0.5f;
 		
 			string optic_name;
-			if(script_control.type_optic == (byte)1) optic_name = "Bino";
+			if(script_control.type_optic == 1) optic_name = "Bino";
 			else optic_name = "Scope";
 		
 			// A press is ignored once the round has ended, so the optic cannot change on the
 			// results screen.
 			if(GUI.Button(zero, optic_name+"") && script_control.fl_end_game == false){
-				if(script_control.type_optic == (byte)1){
+				if(script_control.type_optic == 1){
 					// Saves the current position before centering the target, so switching back
 					// restores it.
 					start_optic_position = target.transform.position;
@@ -144,7 +144,7 @@ public class GUI_game : MonoBehaviour {
 				}
 				else{
 					target.transform.position = start_optic_position;
-					script_control.type_optic = (byte)1;
+					script_control.type_optic = 1;
 				}
 			}
 		

@@ -13,7 +13,7 @@ public class GUI_grav_offset : MonoBehaviour {
 	void Update () {
 		// Maps Offset_grav linearly onto the strip's horizontal texture offset: 0 gives 0.274, and
 		// each unit moves it 0.024775 left.
-		offset.x = 0.274f - ((float)script_control.Offset_grav* 0.024775f);
+		offset.x = 0.274f - script_control.Offset_grav * 0.024775f;
 		gameObject.renderer.material.SetTextureOffset("_MainTex", offset);
 	}
 }

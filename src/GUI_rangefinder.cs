@@ -21,7 +21,7 @@ public class GUI_rangefinder : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		ray = new UnityEngine.Ray(((Camera.mainCamera)).transform.position, ((Camera.mainCamera)).transform.forward);
+		ray = new UnityEngine.Ray(Camera.mainCamera.transform.position, Camera.mainCamera.transform.forward);
 		// A hit on anything not tagged Mountain or Target leaves the previous range unchanged
 		// rather than zeroing it.
 		if(Physics.Raycast(ray, out hit, Distance)) {

@@ -98,7 +98,7 @@ public class Game_control : MonoBehaviour
 	public virtual void Start()
 	{
 		// Caps the frame rate, so the per-frame pulse recovery below proceeds at a fixed pace.
-		global::UnityEngine.Application.targetFrameRate = 30;
+		Application.targetFrameRate = 30;
 		Pulse = 1.3f;
 		Angular_offset.x = 0;
 		Angular_offset.y = 0;
@@ -112,16 +112,14 @@ public class Game_control : MonoBehaviour
 		{
 			Camera.mainCamera.fov = 21;
 			Camera.mainCamera.orthographicSize = 150;
-			int new_y_cam = 0;
-			global::UnityEngine.Rect temp_rect_cam = ((Component)Camera.mainCamera).camera.rect;
-			temp_rect_cam.y = new_y_cam;
-			((Component)Camera.mainCamera).camera.rect = temp_rect_cam;
-			int new_height_cam = 1;
-			global::UnityEngine.Rect temp_rect_cam2 = ((Component)Camera.mainCamera).camera.rect;
-			temp_rect_cam2.height = new_height_cam;
-			((Component)Camera.mainCamera).camera.rect = temp_rect_cam2;
-			((Behaviour)GameObject.Find("GUICamera").GetComponent("Camera").camera).enabled = false;
-			((Behaviour)GameObject.Find("GUICamera2").GetComponent("Camera").camera).enabled = true;
+			Rect temp_rect_cam = Camera.mainCamera.rect;
+			temp_rect_cam.y = 0;
+			Camera.mainCamera.rect = temp_rect_cam;
+			Rect temp_rect_cam2 = Camera.mainCamera.rect;
+			temp_rect_cam2.height = 1;
+			Camera.mainCamera.rect = temp_rect_cam2;
+			GameObject.Find("GUICamera").GetComponent("Camera").camera.enabled = false;
+			GameObject.Find("GUICamera2").GetComponent("Camera").camera.enabled = true;
 		}
 		else
 		{
@@ -129,22 +127,20 @@ public class Game_control : MonoBehaviour
 			// camera enabled.
 			Camera.mainCamera.fov = 5;
 			Camera.mainCamera.orthographicSize = 40;
-			float new_y_cam2 = -0.22f;
-			global::UnityEngine.Rect temp_rect_cam3 = ((Component)Camera.mainCamera).camera.rect;
-			temp_rect_cam3.y = new_y_cam2;
-			((Component)Camera.mainCamera).camera.rect = temp_rect_cam3;
-			int new_height_cam2 = 1;
-			global::UnityEngine.Rect temp_rect_cam4 = ((Component)Camera.mainCamera).camera.rect;
-			temp_rect_cam4.height = new_height_cam2;
-			((Component)Camera.mainCamera).camera.rect = temp_rect_cam4;
-			((Behaviour)GameObject.Find("GUICamera").GetComponent("Camera").camera).enabled = true;
-			((Behaviour)GameObject.Find("GUICamera2").GetComponent("Camera").camera).enabled = false;
+			Rect temp_rect_cam = Camera.mainCamera.rect;
+			temp_rect_cam.y = -0.22f;
+			Camera.mainCamera.rect = temp_rect_cam;
+			Rect temp_rect_cam2 = Camera.mainCamera.rect;
+			temp_rect_cam2.height = 1;
+			Camera.mainCamera.rect = temp_rect_cam2;
+			GameObject.Find("GUICamera").GetComponent("Camera").camera.enabled = true;
+			GameObject.Find("GUICamera2").GetComponent("Camera").camera.enabled = false;
 		}
 		// After a shot the pulse drops to 0.8 and climbs back by 0.05 per second, taking about 10
 		// s to reach 1.3.
 		if (!(Pulse >= 1.3f))
 		{
-			Pulse += ((float)Time.deltaTime) / 20;
+			Pulse += Time.deltaTime / 20;
 		}
 		if (fl_fire == 1 && count_fire > 0)
 		{
@@ -152,8 +148,8 @@ public class Game_control : MonoBehaviour
 			Pulse = 0.8f;
 			fl_pulse_shot = true;
 			fl_shot_audio = true;
-			Start_coord = ((Component)Camera.mainCamera).transform.position;
-			Start_vector = ((Component)Camera.mainCamera).transform.forward;
+			Start_coord = Camera.mainCamera.transform.position;
+			Start_vector = Camera.mainCamera.transform.forward;
 			ray = new Ray(Start_coord, Start_vector);
 			if (Physics.Raycast(ray, out hit))
 			{
@@ -173,7 +169,7 @@ public class Game_control : MonoBehaviour
 				Start_vector.x = Start_vector.x - ((0.006f * Dist * Dist) + Dist) * 1 / 1000 * ((Gravity / 3 * Wind_speed * 1.5f) / 300) - (Offset / 1000) + (Dist / 500) * UnityEngine.Random.Range(-Angular_offset.x, Angular_offset.x);
 				Start_vector.y = Start_vector.y - ((0.006f * Dist * Dist) + Dist) * 1 / 1000 * (Gravity / 300) + (Offset_grav / 1500) + (Dist / 500) * UnityEngine.Random.Range(-Angular_offset.y, Angular_offset.y);
 			}
-			temp = ((Component)pulse_ind).transform.eulerAngles.z;
+			temp = pulse_ind.transform.eulerAngles.z;
 			// Maps angles above 180 to the negative angle they stand for (310 becomes -50) before
 			// the green-zone test.
 			if (!(temp <= 180))
@@ -184,7 +180,7 @@ public class Game_control : MonoBehaviour
 			// otherwise up to 4 extra units of jitter are added.
 			if (((!(temp <= Green_zone_number - Green_zone_angle) && temp < Green_zone_number + Green_zone_angle)) || fl_tablet_act == flag)
 			{
-				((Component)gui_control.green_ring).renderer.enabled = true;
+				gui_control.green_ring.renderer.enabled = true;
 				gui_control.taim_green_ring = 0.5f;
 				Start_coord.x = Start_coord.x + UnityEngine.Random.Range(-Linear_offset.x, Linear_offset.x);
 				Start_coord.y = Start_coord.y + UnityEngine.Random.Range(-Linear_offset.y, Linear_offset.y);
@@ -198,18 +194,18 @@ public class Game_control : MonoBehaviour
 			if (Physics.Raycast(ray, out hit))
 			{
 				Debug.DrawLine(ray.origin, hit.point, Color.red, 20, false);
-				if (((Component)hit.collider).tag == "Mountain" || ((Component)hit.collider).tag == "Target" || ((Component)hit.collider).tag == "Hit")
+				if (hit.collider.tag == "Mountain" || hit.collider.tag == "Target" || hit.collider.tag == "Hit")
 				{
 					hit_point = hit.point;
 					hit_point.z = hit_point.z - 1;
 					UnityEngine.Object.Instantiate(HitPrefab, hit_point, Quaternion.AngleAxis(UnityEngine.Random.Range(0, 360), Vector3.back));
-					UnityEngine.Object.Instantiate(SparkPrefab, hit.point, ((Component)this).transform.rotation);
+					UnityEngine.Object.Instantiate(SparkPrefab, hit.point, transform.rotation);
 					// During the arcade test shot, hits still show effects but do not damage
 					// targets.
-					if (((Component)hit.collider).tag == "Target" && !fl_test_shot_act)
+					if (hit.collider.tag == "Target" && !fl_test_shot_act)
 					{
-						target_control = (Target_control)((Component)hit.collider).GetComponent("Target_control");
-						if ((bool)target_control)
+						target_control = (Target_control)hit.collider.GetComponent("Target_control");
+						if (target_control)
 						{
 							target_control.Hit();
 						}
@@ -217,10 +213,9 @@ public class Game_control : MonoBehaviour
 				}
 			}
 			// Raises the target transform by 1 unit on every shot.
-			float new_y_target = ((Component)target).transform.position.y + 1;
-			Vector3 tempVector_target = ((Component)target).transform.position;
-			tempVector_target.y = new_y_target;
-			((Component)target).transform.position = tempVector_target;
+			Vector3 tempVector_target = target.transform.position;
+			tempVector_target.y = tempVector_target.y + 1;
+			target.transform.position = tempVector_target;
 			count_fire--;
 			// The tablet and super-bullet boosts last for one shot only.
 			fl_tablet_act = false;

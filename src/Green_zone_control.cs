@@ -29,7 +29,7 @@ public class Green_zone_control : MonoBehaviour
 		{
 			case 3:
 			{
-				((Component)this).renderer.material.mainTexture = texturePulseGreenZone1;
+				renderer.material.mainTexture = texturePulseGreenZone1;
 				script_control.Green_zone_number = 45;
 				script_control.Green_zone_angle = 15;
 				break;
@@ -37,7 +37,7 @@ public class Green_zone_control : MonoBehaviour
 
 			case 5:
 			{
-				((Component)this).renderer.material.mainTexture = texturePulseGreenZone2;
+				renderer.material.mainTexture = texturePulseGreenZone2;
 				script_control.Green_zone_number = 40;
 				script_control.Green_zone_angle = 17;
 				break;
@@ -49,7 +49,7 @@ public class Green_zone_control : MonoBehaviour
 			case 6:
 			case 8:
 			{
-				((Component)this).renderer.material.mainTexture = texturePulseGreenZone3;
+				renderer.material.mainTexture = texturePulseGreenZone3;
 				script_control.Green_zone_number = 42;
 				script_control.Green_zone_angle = 25;
 				break;
@@ -57,7 +57,7 @@ public class Green_zone_control : MonoBehaviour
 
 			case 7:
 			{
-				((Component)this).renderer.material.mainTexture = texturePulseGreenZone4;
+				renderer.material.mainTexture = texturePulseGreenZone4;
 				script_control.Green_zone_number = 27;
 				script_control.Green_zone_angle = 32;
 				break;
@@ -65,7 +65,7 @@ public class Green_zone_control : MonoBehaviour
 
 			case 9:
 			{
-				((Component)this).renderer.material.mainTexture = texturePulseGreenZone5;
+				renderer.material.mainTexture = texturePulseGreenZone5;
 				// A 360 half-width around 0 makes every pulse angle count as green.
 				script_control.Green_zone_number = 0;
 				script_control.Green_zone_angle = 360;
@@ -83,7 +83,7 @@ public class Green_zone_control : MonoBehaviour
 		bool flag = true;
 		if (script_control.fl_tablet_act == flag)
 		{
-			((Component)this).renderer.material.mainTexture = texturePulseGreenZone5;
+			renderer.material.mainTexture = texturePulseGreenZone5;
 			script_control.Green_zone_number = 0;
 			script_control.Green_zone_angle = 360;
 		}
@@ -93,7 +93,7 @@ public class Green_zone_control : MonoBehaviour
 			{
 				case 3:
 				{
-					((Component)this).renderer.material.mainTexture = texturePulseGreenZone1;
+					renderer.material.mainTexture = texturePulseGreenZone1;
 					script_control.Green_zone_number = 45;
 					script_control.Green_zone_angle = 15;
 					break;
@@ -101,7 +101,7 @@ public class Green_zone_control : MonoBehaviour
 
 				case 5:
 				{
-					((Component)this).renderer.material.mainTexture = texturePulseGreenZone2;
+					renderer.material.mainTexture = texturePulseGreenZone2;
 					script_control.Green_zone_number = 40;
 					script_control.Green_zone_angle = 17;
 					break;
@@ -113,7 +113,7 @@ public class Green_zone_control : MonoBehaviour
 				case 6:
 				case 8:
 				{
-					((Component)this).renderer.material.mainTexture = texturePulseGreenZone3;
+					renderer.material.mainTexture = texturePulseGreenZone3;
 					script_control.Green_zone_number = 42;
 					script_control.Green_zone_angle = 25;
 					break;
@@ -121,7 +121,7 @@ public class Green_zone_control : MonoBehaviour
 
 				case 7:
 				{
-					((Component)this).renderer.material.mainTexture = texturePulseGreenZone4;
+					renderer.material.mainTexture = texturePulseGreenZone4;
 					script_control.Green_zone_number = 27;
 					script_control.Green_zone_angle = 32;
 					break;
@@ -129,7 +129,7 @@ public class Green_zone_control : MonoBehaviour
 
 				case 9:
 				{
-					((Component)this).renderer.material.mainTexture = texturePulseGreenZone5;
+					renderer.material.mainTexture = texturePulseGreenZone5;
 					script_control.Green_zone_number = 0;
 					script_control.Green_zone_angle = 360;
 					break;

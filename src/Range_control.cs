@@ -40,38 +40,38 @@ public class Range_control : MonoBehaviour
 			{
 				case 1:
 				{
-					offset.x = (((float)((script_control.range - script_control.range % 1000) / 1000))) * 0.1f;
+					offset.x = (script_control.range - script_control.range % 1000) / 1000 * 0.1f;
 					// A zero thousands digit is hidden rather than drawn.
 					if (offset.x == 0)
 					{
-						((Component)this).renderer.enabled = false;
+						renderer.enabled = false;
 					}
 					else
 					{
-						((Component)this).renderer.enabled = true;
+						renderer.enabled = true;
 					}
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 2:
 				{
-					offset.x = (((float)((script_control.range - script_control.range % 100) / 100))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.range - script_control.range % 100) / 100 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 3:
 				{
-					offset.x = (((float)((script_control.range - script_control.range % 10) / 10))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.range - script_control.range % 10) / 10 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 
 				case 4:
 				{
-					offset.x = (((float)((script_control.range - script_control.range % 1) / 1))) * 0.1f;
-					((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+					offset.x = (script_control.range - script_control.range % 1) / 1 * 0.1f;
+					renderer.material.SetTextureOffset("_MainTex", offset);
 					break;
 				}
 			}
@@ -92,7 +92,7 @@ public class Range_control : MonoBehaviour
 			{
 				offset.y = -0.142857f * (script_control.Wind_speed - 4);
 			}
-			((Component)this).renderer.material.SetTextureOffset("_MainTex", offset);
+			renderer.material.SetTextureOffset("_MainTex", offset);
 		}
 	}
 }

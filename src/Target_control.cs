@@ -16,7 +16,7 @@ public class Target_control : MonoBehaviour
 	{
 		script_control = (Game_control)GameObject.Find("ScriptControl").GetComponent("Game_control");
 		// Expects the parent object to carry the Target_hit_control that scores the hit.
-		target_hit_control = (Target_hit_control)((Component)((Component)this).transform.parent).gameObject.GetComponent("Target_hit_control");
+		target_hit_control = (Target_hit_control)transform.parent.gameObject.GetComponent("Target_hit_control");
 	}
 
 	public virtual void Hit()
