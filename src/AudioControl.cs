@@ -18,8 +18,7 @@ public class AudioControl : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (script_control.fl_shot_audio == flag)
+		if (script_control.fl_shot_audio)
 		{
 			audio.Play();
 			script_control.fl_shot_audio = false;

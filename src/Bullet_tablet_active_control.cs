@@ -29,10 +29,9 @@ public class Bullet_tablet_active_control : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
 		if (tablet)
 		{
-			if (script_control.fl_tablet_act == flag)
+			if (script_control.fl_tablet_act)
 			{
 				renderer.material.mainTexture = textureTabletAct;
 			}
@@ -41,7 +40,7 @@ public class Bullet_tablet_active_control : MonoBehaviour
 				renderer.material.mainTexture = textureTablet;
 			}
 		}
-		else if (script_control.fl_bullet_act == flag)
+		else if (script_control.fl_bullet_act)
 		{
 			renderer.material.mainTexture = textureBulletAct;
 		}

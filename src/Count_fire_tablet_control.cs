@@ -31,8 +31,7 @@ public class Count_fire_tablet_control : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (fire_simple_ind == flag)
+		if (fire_simple_ind)
 		{
 			switch (number)
 			{
@@ -52,7 +51,7 @@ public class Count_fire_tablet_control : MonoBehaviour
 				}
 			}
 		}
-		else if (tablet_ind == flag)
+		else if (tablet_ind)
 		{
 			switch (number)
 			{
@@ -71,7 +70,7 @@ public class Count_fire_tablet_control : MonoBehaviour
 				}
 			}
 		}
-		else if (super_bullet_ind == flag)
+		else if (super_bullet_ind)
 		{
 			switch (number)
 			{

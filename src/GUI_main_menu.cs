@@ -227,8 +227,6 @@ public class GUI_main_menu : MonoBehaviour
 	/// </summary>
 	public virtual void OnGUI()
 	{
-		// Used as the "true" value for flags and for the alpha blend argument below.
-		bool s = true;
 		Rect uvRect;
 		float font_scale_x;
 
@@ -351,17 +349,17 @@ public class GUI_main_menu : MonoBehaviour
 				// NextLevel takes values 1..18, one per wave. The same "level1" scene is loaded
 				// for every wave.
 				PlayerPrefs.SetInt("NextLevel", 1);
-				fl_load_level = s;
+				fl_load_level = true;
 			}
 			if (GUI.Button(Wave2Rect, string.Empty, ButtonSkin))
 			{
 				PlayerPrefs.SetInt("NextLevel", 2);
-				fl_load_level = s;
+				fl_load_level = true;
 			}
 			if (GUI.Button(Wave3Rect, string.Empty, ButtonSkin))
 			{
 				PlayerPrefs.SetInt("NextLevel", 3);
-				fl_load_level = s;
+				fl_load_level = true;
 			}
 			// A row unlocks when either mode has enough stars. The thresholds are 4, 12, 22, 30
 			// and 45 of 54. The first row is always open, and locked rows show their greyed
@@ -372,17 +370,17 @@ public class GUI_main_menu : MonoBehaviour
 				if (GUI.Button(Wave4Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 4);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave5Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 5);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave6Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 6);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 			}
 			else
@@ -395,17 +393,17 @@ public class GUI_main_menu : MonoBehaviour
 				if (GUI.Button(Wave7Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 7);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave8Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 8);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave9Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 9);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 			}
 			else
@@ -418,17 +416,17 @@ public class GUI_main_menu : MonoBehaviour
 				if (GUI.Button(Wave10Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 10);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave11Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 11);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave12Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 12);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 			}
 			else
@@ -441,17 +439,17 @@ public class GUI_main_menu : MonoBehaviour
 				if (GUI.Button(Wave13Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 13);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave14Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 14);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave15Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 15);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 			}
 			else
@@ -464,17 +462,17 @@ public class GUI_main_menu : MonoBehaviour
 				if (GUI.Button(Wave16Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 16);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave17Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 17);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 				if (GUI.Button(Wave18Rect, string.Empty, ButtonSkin))
 				{
 					PlayerPrefs.SetInt("NextLevel", 18);
-					fl_load_level = s;
+					fl_load_level = true;
 				}
 			}
 			else
@@ -484,7 +482,7 @@ public class GUI_main_menu : MonoBehaviour
 			// Button handlers above run earlier in the same OnGUI pass, so a click covers the
 			// screen and starts loading on that pass. Stars and side buttons are skipped from then
 			// on.
-			if (fl_load_level == s)
+			if (fl_load_level)
 			{
 				GUI.DrawTexture(new Rect(0, 0, Screen.width, Screen.height), BlackTexture);
 				if (PlayerPrefs.GetInt("ArcadeMod") == 1)
@@ -635,7 +633,7 @@ public class GUI_main_menu : MonoBehaviour
 					font_scale_x = ((level_score_sim - level_score_sim % 10) / 10) * 0.1f - 0.005f;
 				}
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 				if (PlayerPrefs.GetInt("ArcadeMod") == 1)
 				{
 					font_scale_x = ((level_score_arc % 10)) * 0.1f - 0.003f;
@@ -645,7 +643,7 @@ public class GUI_main_menu : MonoBehaviour
 					font_scale_x = ((level_score_sim % 10)) * 0.1f - 0.003f;
 				}
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 				// A drag starts only on a fresh press. The start y is kept until release.
 				if (Input.GetMouseButtonDown(0) && flag_mouse_down == 0)
 				{
@@ -1096,10 +1094,10 @@ public class GUI_main_menu : MonoBehaviour
 				// count.
 				font_scale_x = ((PlayerPrefs.GetInt("Bullet") - PlayerPrefs.GetInt("Bullet") % 10) / 10) * 0.1f - 0.005f;
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 				font_scale_x = (PlayerPrefs.GetInt("Bullet") % 10) * 0.1f - 0.003f;
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 				MenuScore1Rect.width = Screen.width * 0.05f;
 				MenuScore1Rect.height = MenuScore1Rect.width * 1.3f;
 				MenuScore1Rect.x = Level2Rect.width - Level2Rect.width * 0.25f;
@@ -1111,10 +1109,10 @@ public class GUI_main_menu : MonoBehaviour
 				// Tablet stock, drawn the same way on row 2.
 				font_scale_x = ((PlayerPrefs.GetInt("Tablet") - PlayerPrefs.GetInt("Tablet") % 10) / 10) * 0.1f - 0.005f;
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 				font_scale_x = (PlayerPrefs.GetInt("Tablet") % 10) * 0.1f - 0.003f;
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 			}
 			GUI.DrawTexture(ButtonRect, TextureWeaponButton);
 			// The money readout sits in the side strip under the buttons, and its glyphs are
@@ -1157,7 +1155,7 @@ public class GUI_main_menu : MonoBehaviour
 					font_scale_x = (money_output % 10) * 0.1f - 0.003f;
 				}
 				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
-				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, s);
+				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 			}
 			MenuButtonExitRect.width = Screen.width * 0.2f;
 			MenuButtonExitRect.height = MenuButtonExitRect.width * 0.5f;
@@ -1184,7 +1182,7 @@ public class GUI_main_menu : MonoBehaviour
 			}
 			if (GUI.Button(MenuButtonStoreRect, string.Empty, ButtonSkin))
 			{
-				item_mode = s;
+				item_mode = true;
 				offset_level_texture = 0;
 			}
 			// A green marker means weapons are listed. A red marker means items are listed.
@@ -1244,7 +1242,7 @@ public class GUI_main_menu : MonoBehaviour
 			if (GUI.Button(MenuButtonStartRect, string.Empty, ButtonSkin))
 			{
 				offset_level_texture = 0;
-				levelSelectMode = s;
+				levelSelectMode = true;
 			}
 			if (GUI.Button(MenuButtonStoreRect, string.Empty, ButtonSkin))
 			{

@@ -106,7 +106,6 @@ public class Game_control : MonoBehaviour
 
 	public virtual void Update()
 	{
-		bool flag = true;
 		float earned_money = default(float);
 		if (type_optic == 0)
 		{
@@ -178,7 +177,7 @@ public class Game_control : MonoBehaviour
 			}
 			// Inside the green zone, or with the tablet active, only the linear offset applies;
 			// otherwise up to 4 extra units of jitter are added.
-			if (((!(temp <= Green_zone_number - Green_zone_angle) && temp < Green_zone_number + Green_zone_angle)) || fl_tablet_act == flag)
+			if (((!(temp <= Green_zone_number - Green_zone_angle) && temp < Green_zone_number + Green_zone_angle)) || fl_tablet_act)
 			{
 				gui_control.green_ring.renderer.enabled = true;
 				gui_control.taim_green_ring = 0.5f;
@@ -227,7 +226,7 @@ public class Game_control : MonoBehaviour
 		}
 		// Victory runs once: fl_first_end_game blocks any repeat, so money is never credited
 		// twice.
-		if (((count_simple_target + RPG_target == 0 && fl_first_end_game == flag)))
+		if (count_simple_target + RPG_target == 0 && fl_first_end_game)
 		{
 			if (PlayerPrefs.GetInt("Bonus_donate_score") == 0)
 			{
@@ -290,7 +289,7 @@ public class Game_control : MonoBehaviour
 		}
 		// Loss also runs once, either when out of ammo with targets left or through the
 		// mode-specific RPG-target checks; complexity is forced to 1 for the payout.
-		if ((count_fire == 0 && ((count_simple_target + RPG_target != 0)) || (((((start_count_fire - count_fire != start_RPG_target - RPG_target && RPG_target != 0) && PlayerPrefs.GetInt("ArcadeMod") == 0) || (RPG_target != 0 && count_simple_target != start_simple_target && PlayerPrefs.GetInt("ArcadeMod") == 1))))) && fl_first_end_game == flag)
+		if ((count_fire == 0 && ((count_simple_target + RPG_target != 0)) || (((((start_count_fire - count_fire != start_RPG_target - RPG_target && RPG_target != 0) && PlayerPrefs.GetInt("ArcadeMod") == 0) || (RPG_target != 0 && count_simple_target != start_simple_target && PlayerPrefs.GetInt("ArcadeMod") == 1))))) && fl_first_end_game)
 		{
 			if (PlayerPrefs.GetInt("Bonus_donate_score") == 0)
 			{

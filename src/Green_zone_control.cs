@@ -80,8 +80,7 @@ public class Green_zone_control : MonoBehaviour
 	/// </summary>
 	public virtual void Update()
 	{
-		bool flag = true;
-		if (script_control.fl_tablet_act == flag)
+		if (script_control.fl_tablet_act)
 		{
 			renderer.material.mainTexture = texturePulseGreenZone5;
 			script_control.Green_zone_number = 0;

@@ -17,10 +17,9 @@ public class Move_Target : MonoBehaviour {
 	}
 	
 	public virtual void Update () {
-		bool True = true;
 		// Counts during pauses too, which is why leaving a pause resets it to 0.
 		taim_rev += Time.deltaTime;
-		if(pause == True) {// Pause
+		if(pause) {// Pause
 			taim_pause += Time.deltaTime;
 			if(!(taim_pause <= taim_pause_mission)) {
 				pause = false;
@@ -31,7 +30,7 @@ public class Move_Target : MonoBehaviour {
 			// When a pass exceeds taim_rev_mission the direction flips and a pause starts, but
 			// this frame still moves in the new direction.
 			if(!(taim_rev <= taim_rev_mission)) {
-				if(left == True) {
+				if(left) {
 					left = false;
 				} else {
 					left = true;

@@ -989,10 +989,10 @@ public class New_game : MonoBehaviour
 		// A missing CurWeapon key reads as 0, which matches no branch. In that case Gravity,
 		// offsets, spread and textures keep their existing values, and bullet keeps its serialized
 		// value.
-		int num = PlayerPrefs.GetInt("CurWeapon");
+		int curWeapon = PlayerPrefs.GetInt("CurWeapon");
 		// Each weapon sets the aim and wind textures, Gravity, the two drift offsets,
 		// angular_spread and its bonus factor.
-		if (num == 1)
+		if (curWeapon == 1)
 		{
 			Aim.renderer.material.mainTexture = textureAim1;
 			// The wind table texture tracks Gravity: weapons with Gravity 1 use textureWind1, and
@@ -1005,7 +1005,7 @@ public class New_game : MonoBehaviour
 			script_control.angular_spread = 0.6f;
 			bullet = 1;
 		}
-		else if (num == 2)
+		else if (curWeapon == 2)
 		{
 			Aim.renderer.material.mainTexture = textureAim2;
 			Table_Wind.renderer.material.mainTexture = textureWind6;
@@ -1016,7 +1016,7 @@ public class New_game : MonoBehaviour
 			script_control.angular_spread = 0.5f;
 			bullet = 2;
 		}
-		else if (num == 3)
+		else if (curWeapon == 3)
 		{
 			Aim.renderer.material.mainTexture = textureAim3;
 			Table_Wind.renderer.material.mainTexture = textureWind1;
@@ -1029,7 +1029,7 @@ public class New_game : MonoBehaviour
 			// A factor of 0 means no bonus shots for this weapon.
 			bullet = 0;
 		}
-		else if (num == 4)
+		else if (curWeapon == 4)
 		{
 			Aim.renderer.material.mainTexture = textureAim4;
 			Table_Wind.renderer.material.mainTexture = textureWind3;
@@ -1041,7 +1041,7 @@ public class New_game : MonoBehaviour
 			// bonus shots, the same as weapon 3.
 			bullet = (int)fractionalBullet;
 		}
-		else if (num == 5)
+		else if (curWeapon == 5)
 		{
 			Aim.renderer.material.mainTexture = textureAim5;
 			Table_Wind.renderer.material.mainTexture = textureWind1;
@@ -1051,7 +1051,7 @@ public class New_game : MonoBehaviour
 			script_control.angular_spread = 9f;
 			bullet = 0;
 		}
-		else if (num == 6)
+		else if (curWeapon == 6)
 		{
 			Aim.renderer.material.mainTexture = textureAim6;
 			Table_Wind.renderer.material.mainTexture = textureWind4;
@@ -1061,7 +1061,7 @@ public class New_game : MonoBehaviour
 			script_control.angular_spread = 1f;
 			bullet = 2;
 		}
-		else if (num == 7)
+		else if (curWeapon == 7)
 		{
 			Aim.renderer.material.mainTexture = textureAim7;
 			Table_Wind.renderer.material.mainTexture = textureWind2;
@@ -1071,7 +1071,7 @@ public class New_game : MonoBehaviour
 			script_control.angular_spread = 5.5f;
 			bullet = 1;
 		}
-		else if (num == 8)
+		else if (curWeapon == 8)
 		{
 			Aim.renderer.material.mainTexture = textureAim8;
 			Table_Wind.renderer.material.mainTexture = textureWind1;
@@ -1083,7 +1083,7 @@ public class New_game : MonoBehaviour
 			// this weapon.
 			bullet = (int)fractionalBullet;
 		}
-		else if (num == 9)
+		else if (curWeapon == 9)
 		{
 			Aim.renderer.material.mainTexture = textureAim9;
 			Table_Wind.renderer.material.mainTexture = textureWind3;

@@ -10,9 +10,8 @@ public class Target_hit_control : MonoBehaviour
         // objects named "ScriptControl" and "NewScore" carrying these components.
         this.script_control = ((Game_control) GameObject.Find("ScriptControl").GetComponent("Game_control"));
         this.score_visual = ((New_Score) GameObject.Find("NewScore").GetComponent("New_Score"));
-        int num = PlayerPrefs.GetInt("ArcadeMod") != 1 ? 1 : 1;
         // Both branches of the ArcadeMod check give 1, so every target here takes a single hit.
-        this.hit_target = num;
+        this.hit_target = PlayerPrefs.GetInt("ArcadeMod") != 1 ? 1 : 1;
     }
 
     public virtual void Update()
@@ -91,12 +90,11 @@ public class Test_shot_control : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         // Only the button variant swaps its texture to show the state of the test-shot toggle. The
         // table variant keeps its texture.
         if (!this.table)
         {
-            if (this.script_control.fl_test_shot_act == flag)
+            if (this.script_control.fl_test_shot_act)
             {
                 this.renderer.material.mainTexture = this.textureTestShotButtonAct;
             }
@@ -143,7 +141,6 @@ public class Touch_control : MonoBehaviour
 
     public virtual void Update()
     {
-        bool flag = true;
         if (this.script_control.type_optic == 1)
         {
             // Touch positions have y measured up from the bottom. The zone tests below use that
@@ -223,7 +220,7 @@ public class Touch_control : MonoBehaviour
                         {
                             // Each new touch in this zone toggles the test-shot flag once, because
                             // only the Began phase is checked.
-                            if (this.script_control.fl_test_shot_act == flag)
+                            if (this.script_control.fl_test_shot_act)
                             {
                                 this.script_control.fl_test_shot_act = false;
                             }
@@ -515,8 +512,7 @@ public class Wind_control : MonoBehaviour
         this.taim_to_change += Time.deltaTime;
         // The level number is read from PlayerPrefs on every frame. Levels 2 to 4 always have zero
         // wind, levels 8 and 9 change it over time, and all other levels keep the starting value.
-        int num = PlayerPrefs.GetInt("NextLevel");
-        switch (num)
+        switch (PlayerPrefs.GetInt("NextLevel"))
         {
             case 2:
             case 3:
