@@ -122,11 +122,11 @@ public class GUI_game : MonoBehaviour {
 		}
 		else {
 		
-			Rect zero = new Rect();
-			zero.width = Screen.height * 0.2f;
-			zero.height = Screen.height  * 0.07f;    
-			zero.x = Screen.width/2 - zero.width * 0.5f;
-			zero.y = Screen.height  * 0.05f  - zero.height  * 0.5f;
+			Rect optic_rect = new Rect();
+			optic_rect.width = Screen.height * 0.2f;
+			optic_rect.height = Screen.height  * 0.07f;    
+			optic_rect.x = Screen.width/2 - optic_rect.width * 0.5f;
+			optic_rect.y = Screen.height  * 0.05f  - optic_rect.height  * 0.5f;
 		
 			string optic_name;
 			if(script_control.type_optic == 1) optic_name = "Bino";
@@ -134,7 +134,7 @@ public class GUI_game : MonoBehaviour {
 		
 			// A press is ignored once the round has ended, so the optic cannot change on the
 			// results screen.
-			if(GUI.Button(zero, optic_name+"") && script_control.fl_end_game == false){
+			if(GUI.Button(optic_rect, optic_name+"") && script_control.fl_end_game == false){
 				if(script_control.type_optic == 1){
 					// Saves the current position before centering the target, so switching back
 					// restores it.
@@ -166,233 +166,233 @@ public class GUI_game : MonoBehaviour {
 				int i;
 				// Computes the number of targets removed: all_start_target minus the simple and
 				// RPG targets that remain.
-				float temp = script_control.all_start_target - (script_control.count_simple_target + script_control.RPG_target);
-				float temp_rect;
+				float shown_number = script_control.all_start_target - (script_control.count_simple_target + script_control.RPG_target);
+				float font_offset_x;
 				// Draws two digits, tens and then ones; each is shifted right by 0.04 screen
 				// heights.
 				for (j = 1; j < 3; j++) {
 					rect_num.x += Screen.height * 0.04f;
 					i = 2 - j;
-					temp_rect = Mathf.Pow (10, i);
+					font_offset_x = Mathf.Pow (10, i);
 								
 					{
 						// Takes the digit at place 10^i, then maps it to a horizontal offset in a
 						// 10-glyph font strip. For example, 37 with i=1 gives 3, which becomes
 						// 0.295.
-						temp_rect = (temp - temp % temp_rect) / temp_rect;
-						temp_rect *= 0.1f;
+						font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+						font_offset_x *= 0.1f;
 						// The -0.005 nudge keeps the UV inside the glyph; the wrap turns digit 0
 						// (-0.005) into 0.995, and the >0.9 check resets that to 0.
-						temp_rect -= 0.005f;
+						font_offset_x -= 0.005f;
 						
-						temp_rect %= 1;
-						if (temp_rect > 0.9f)
-							temp_rect = 0;
+						font_offset_x %= 1;
+						if (font_offset_x > 0.9f)
+							font_offset_x = 0;
 					}
 							
 							
-							rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+							rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 							GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 + Screen.height * 0.11f;
 				rect_num.y = Screen.height * 0.164f;
-				temp = script_control.all_start_target;
+				shown_number = script_control.all_start_target;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width/2 - Screen.height*0.02f;
 				rect_num.y = Screen.height * 0.25f;
-				temp = script_control.score;
+				shown_number = script_control.score;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width/2 + Screen.height * 0.11f;
 				rect_num.y = Screen.height * 0.25f;
 				// The star thresholds are drawn as reference numbers: all_start_target, *8+2 and
 				// *10, matching the star checks below.
-				temp = script_control.all_start_target*10;
+				shown_number = script_control.all_start_target*10;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 - Screen.height * 0.305f;
 				rect_num.y = Screen.height * 0.355f;
-				temp = script_control.all_start_target;
+				shown_number = script_control.all_start_target;
 				for (j = 1; j < 3; j++) {
 					rect_num.x += Screen.height * 0.04f;
 					i = 2 - j;
-					temp_rect = Mathf.Pow (10, i);		
+					font_offset_x = Mathf.Pow (10, i);		
 								
 					{
-						temp_rect = (temp - temp % temp_rect) / temp_rect;
-						temp_rect *= 0.1f;
-						temp_rect -= 0.005f;
+						font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+						font_offset_x *= 0.1f;
+						font_offset_x -= 0.005f;
 						
-						temp_rect %= 1;
-						if (temp_rect > 0.9f)
-							temp_rect = 0;
+						font_offset_x %= 1;
+						if (font_offset_x > 0.9f)
+							font_offset_x = 0;
 					}
 							
 							
-							rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+							rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 							GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 - Screen.height * 0.17f;
 				rect_num.y = Screen.height * 0.355f;
-				temp = script_control.all_start_target*10;
+				shown_number = script_control.all_start_target*10;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width/2 - Screen.height * 0.305f;
 				rect_num.y = Screen.height * 0.465f;
-				temp = script_control.all_start_target*8+2;
+				shown_number = script_control.all_start_target*8+2;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width/2 - Screen.height * 0.17f;
 				rect_num.y = Screen.height*0.465f;
-				temp = script_control.all_start_target*10;
+				shown_number = script_control.all_start_target*10;
 				for (j = 1; j < 3; j++) {
 				rect_num.x += Screen.height * 0.04f;
 				i = 2 - j;
-				temp_rect = Mathf.Pow (10, i);
+				font_offset_x = Mathf.Pow (10, i);
 				
 				{
-					temp_rect = (temp - temp % temp_rect) / temp_rect;
-					temp_rect *= 0.1f;
-					temp_rect -= 0.005f;
+					font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+					font_offset_x *= 0.1f;
+					font_offset_x -= 0.005f;
 					
-					temp_rect %= 1;
-					if (temp_rect > 0.9f)
-						temp_rect = 0;
+					font_offset_x %= 1;
+					if (font_offset_x > 0.9f)
+						font_offset_x = 0;
 				}
 				
 				
-				rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+				rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 - Screen.height * 0.305f;
 				rect_num.y = Screen.height * 0.571f;
-				temp = script_control.all_start_target*10;
+				shown_number = script_control.all_start_target*10;
 				for (j = 1; j < 3; j++) {
 					rect_num.x += Screen.height * 0.04f;
 					i = 2 - j;
-					temp_rect = Mathf.Pow (10, i);		
+					font_offset_x = Mathf.Pow (10, i);		
 								
 					{
-						temp_rect = (temp - temp % temp_rect) / temp_rect;
-						temp_rect *= 0.1f;
-						temp_rect -= 0.005f;
+						font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+						font_offset_x *= 0.1f;
+						font_offset_x -= 0.005f;
 						
-						temp_rect %= 1;
-						if (temp_rect > 0.9f)
-							temp_rect = 0;
+						font_offset_x %= 1;
+						if (font_offset_x > 0.9f)
+							font_offset_x = 0;
 					}
 							
 							
-							rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+							rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 							GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 - Screen.height * 0.17f;
 				rect_num.y = Screen.height * 0.571f;
-				temp = script_control.all_start_target * 10;
+				shown_number = script_control.all_start_target * 10;
 				for (j = 1; j < 3; j++) {
 					rect_num.x += Screen.height * 0.04f;
 					i = 2 - j;
-					temp_rect = Mathf.Pow (10, i);
+					font_offset_x = Mathf.Pow (10, i);
 							
 							
 							{
-								temp_rect = (temp - temp % temp_rect) / temp_rect;
-								temp_rect *= 0.1f;
-								temp_rect -= 0.005f;
+								font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+								font_offset_x *= 0.1f;
+								font_offset_x -= 0.005f;
 								
-								temp_rect %= 1;
-								if (temp_rect > 0.9f)
-									temp_rect = 0;
+								font_offset_x %= 1;
+								if (font_offset_x > 0.9f)
+									font_offset_x = 0;
 							}
 							
 							
-							rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+							rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 							GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				rect_num.x = Screen.width / 2 + Screen.height * 0.01f;
@@ -405,32 +405,32 @@ public class GUI_game : MonoBehaviour {
 						
 				// The final score uses four digits (thousands to ones); values of 10000 or more
 				// lose their leading digits.
-				temp = script_control.score*10*script_control.complexity;
+				shown_number = script_control.score*10*script_control.complexity;
 				
 				// The donate bonus raises the displayed score by 20%.
 				if(PlayerPrefs.GetInt("Bonus_donate_score")==1)
-					temp *= 1.2f;
+					shown_number *= 1.2f;
 				
 				if(PlayerPrefs.GetInt("ArcadeMod")==1)
-					temp *=1f;
+					shown_number *=1f;
 			
 				for (j = 1; j < 5; j++) {
 					rect_num.x += Screen.height * 0.04f;
 					i = 4 - j;
-					temp_rect = Mathf.Pow (10, i);
+					font_offset_x = Mathf.Pow (10, i);
 
 					{
-						temp_rect = (temp - temp % temp_rect) / temp_rect;
-						temp_rect *= 0.1f;
-						temp_rect -= 0.005f;
+						font_offset_x = (shown_number - shown_number % font_offset_x) / font_offset_x;
+						font_offset_x *= 0.1f;
+						font_offset_x -= 0.005f;
 
-						temp_rect %= 1;
-						if (temp_rect > 0.9f)
-							temp_rect = 0;
+						font_offset_x %= 1;
+						if (font_offset_x > 0.9f)
+							font_offset_x = 0;
 					}
 
 
-					rect_offset = new Rect (temp_rect, 0, 0.1f, 1);
+					rect_offset = new Rect (font_offset_x, 0, 0.1f, 1);
 					GUI.DrawTextureWithTexCoords (rect_num, TextureFont, rect_offset, true);
 				}
 				if(script_control.fl_victory == true){

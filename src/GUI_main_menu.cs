@@ -228,7 +228,7 @@ public class GUI_main_menu : MonoBehaviour
 	public virtual void OnGUI()
 	{
 		Rect uvRect;
-		float font_scale_x;
+		float font_offset_x;
 
 		if (levelSelectMode)
 		{
@@ -626,23 +626,23 @@ public class GUI_main_menu : MonoBehaviour
 				{
 					// Two-digit star count drawn from a 10-glyph font strip, 0.1 of u per glyph.
 					// Example: 27 gives tens u = 0.195 and units u = 0.697.
-					font_scale_x = ((level_score_arc - level_score_arc % 10) / 10) * 0.1f - 0.005f;
+					font_offset_x = ((level_score_arc - level_score_arc % 10) / 10) * 0.1f - 0.005f;
 				}
 				else
 				{
-					font_scale_x = ((level_score_sim - level_score_sim % 10) / 10) * 0.1f - 0.005f;
+					font_offset_x = ((level_score_sim - level_score_sim % 10) / 10) * 0.1f - 0.005f;
 				}
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 				if (PlayerPrefs.GetInt("ArcadeMod") == 1)
 				{
-					font_scale_x = ((level_score_arc % 10)) * 0.1f - 0.003f;
+					font_offset_x = ((level_score_arc % 10)) * 0.1f - 0.003f;
 				}
 				else
 				{
-					font_scale_x = ((level_score_sim % 10)) * 0.1f - 0.003f;
+					font_offset_x = ((level_score_sim % 10)) * 0.1f - 0.003f;
 				}
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 				// A drag starts only on a fresh press. The start y is kept until release.
 				if (Input.GetMouseButtonDown(0) && flag_mouse_down == 0)
@@ -1092,11 +1092,11 @@ public class GUI_main_menu : MonoBehaviour
 				MenuScore2Rect.y = Level1Rect.y + Level1Rect.height * 0.25f;
 				// Bullet stock drawn as two glyphs at the right of row 1, the same way as the star
 				// count.
-				font_scale_x = ((PlayerPrefs.GetInt("Bullet") - PlayerPrefs.GetInt("Bullet") % 10) / 10) * 0.1f - 0.005f;
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				font_offset_x = ((PlayerPrefs.GetInt("Bullet") - PlayerPrefs.GetInt("Bullet") % 10) / 10) * 0.1f - 0.005f;
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
-				font_scale_x = (PlayerPrefs.GetInt("Bullet") % 10) * 0.1f - 0.003f;
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				font_offset_x = (PlayerPrefs.GetInt("Bullet") % 10) * 0.1f - 0.003f;
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 				MenuScore1Rect.width = Screen.width * 0.05f;
 				MenuScore1Rect.height = MenuScore1Rect.width * 1.3f;
@@ -1107,11 +1107,11 @@ public class GUI_main_menu : MonoBehaviour
 				MenuScore2Rect.x = Level2Rect.width - Level2Rect.width * 0.17f;
 				MenuScore2Rect.y = Level2Rect.y + Level2Rect.height * 0.25f;
 				// Tablet stock, drawn the same way on row 2.
-				font_scale_x = ((PlayerPrefs.GetInt("Tablet") - PlayerPrefs.GetInt("Tablet") % 10) / 10) * 0.1f - 0.005f;
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				font_offset_x = ((PlayerPrefs.GetInt("Tablet") - PlayerPrefs.GetInt("Tablet") % 10) / 10) * 0.1f - 0.005f;
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
-				font_scale_x = (PlayerPrefs.GetInt("Tablet") % 10) * 0.1f - 0.003f;
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				font_offset_x = (PlayerPrefs.GetInt("Tablet") % 10) * 0.1f - 0.003f;
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore2Rect, TextureFont, uvRect, true);
 			}
 			GUI.DrawTexture(ButtonRect, TextureWeaponButton);
@@ -1132,29 +1132,29 @@ public class GUI_main_menu : MonoBehaviour
 				// is divided by 10^n, each step of 0.1 in u moves one glyph in the strip, and % 1
 				// keeps only the last digit. Example: Money 12000 at n = 3 gives 12 * 0.1 - 0.005
 				// = 1.195, then % 1 gives 0.195, which draws glyph "2".
-				font_scale_x = Mathf.Pow(10, n);
+				font_offset_x = Mathf.Pow(10, n);
 				if ((7 - k) != 0)
 				{
-					font_scale_x = (((money_output - money_output % font_scale_x) / font_scale_x) * 0.1f) - 0.005f;
-					Debug.Log(font_scale_x);
-					font_scale_x = font_scale_x % 1;
+					font_offset_x = (((money_output - money_output % font_offset_x) / font_offset_x) * 0.1f) - 0.005f;
+					Debug.Log(font_offset_x);
+					font_offset_x = font_offset_x % 1;
 					// A digit of 0 that has nonzero digits above it wraps to just under 1.
 					// Example: 10500 at n = 3 gives 10 * 0.1 - 0.005 = 0.995, which is pulled back
 					// to glyph 0. A leading zero gives -0.005, and C# % keeps that sign, so it
 					// also lands on glyph 0.
-					if (!(font_scale_x <= 0.9f))
+					if (!(font_offset_x <= 0.9f))
 					{
-						font_scale_x = 0;
+						font_offset_x = 0;
 					}
-					Debug.Log(font_scale_x);
+					Debug.Log(font_offset_x);
 				}
 				else
 				{
 					// Units digit, with its own -0.003 nudge, the same as the other ones-digit
 					// readouts.
-					font_scale_x = (money_output % 10) * 0.1f - 0.003f;
+					font_offset_x = (money_output % 10) * 0.1f - 0.003f;
 				}
-				uvRect = new Rect(font_scale_x, 0, 0.1f, 1);
+				uvRect = new Rect(font_offset_x, 0, 0.1f, 1);
 				GUI.DrawTextureWithTexCoords(MenuScore1Rect, TextureFont, uvRect, true);
 			}
 			MenuButtonExitRect.width = Screen.width * 0.2f;
