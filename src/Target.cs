@@ -45,10 +45,6 @@ public class Target_hit_control : MonoBehaviour
         }
     }
 
-    public Target_hit_control ()
-    {
-    }
-
     public Game_control script_control;
     public New_Score score_visual;
     public int hit_target;
@@ -602,10 +598,6 @@ public class Wind_control : MonoBehaviour
                     break;
                 }
         }
-    }
-
-    public Wind_control ()
-    {
     }
 
     public Game_control script_control;
