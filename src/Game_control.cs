@@ -157,8 +157,8 @@ public class Game_control : MonoBehaviour
 			}
 			// Spread grows with the cube of distance, e.g. Dist 1000 and angular_spread 10 give
 			// 1e9 / 1e10 = 0.1.
-			Angular_offset.x = 0 + ((((((Dist * Dist) * ((Dist / angular_spread)))) / 10000000000L)));
-			Angular_offset.y = 0 + ((((((Dist * Dist) * ((Dist / angular_spread)))) / 10000000000L)));
+			Angular_offset.x = Dist * Dist * (Dist / angular_spread) / 10000000000L;
+			Angular_offset.y = Dist * Dist * (Dist / angular_spread) / 10000000000L;
 			if (!fl_bullet_act)
 			{
 				// Horizontal drift combines gravity, wind and aim offset; the quadratic distance
