@@ -1,7 +1,7 @@
 using UnityEngine;
 using Xunit;
 
-/// <summary>The end-of-round rules and the two Game_control mends.</summary>
+/// <summary>The end-of-round rules, the pulse needle's green zone and the back key.</summary>
 public class RuleTests
 {
 	[Fact]
